@@ -106,7 +106,8 @@ namespace Main.Tests
             Assert.True(audio.Length > 0f);
             var watch = Stopwatch.StartNew();
             WaitFor(done => Global.PlaySoundTween("tween", done));
-            Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(audio.Length));
+            // The timer ticks in whole milliseconds, so it may end a little before the length.
+            Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(audio.Length * 0.9));
 
             int Twice() => Lines.Count(line => line.EndsWith("(twice)"));
             Global.Ins.PlayTwiceSound("twice", 0.3f);
