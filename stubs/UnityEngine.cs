@@ -29,12 +29,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random _random = new System.Random();
-
         /// <summary>
         /// The upper bound is left out.
         /// </summary>
-        public static int Range(int minInclusive, int maxExclusive) => _random.Next(minInclusive, maxExclusive);
+        public static int Range(int minInclusive, int maxExclusive) => System.Random.Shared.Next(minInclusive, maxExclusive);
     }
 
     public static class Physics
