@@ -399,8 +399,8 @@ namespace Main.JOJO.Scenes
 
         /// <summary>
         /// Plays the sound once, replays it when it finishes, and also restarts it every time
-        /// seconds with a very large repeat count. Only the first coroutine per name is kept, so
-        /// StopTwiceSound cannot stop coroutines from later calls with the same name.
+        /// seconds with a very large repeat count. A later call with the same name stops the earlier
+        /// repeat, so StopTwiceSound stops the one that is left.
         /// </summary>
         public void PlayTwiceSound(string soundName,float time)
         {
@@ -422,10 +422,11 @@ namespace Main.JOJO.Scenes
                     
                 });
             }, time, 268435455);
-            if (!_twiceSounds.ContainsKey(soundName))
+            if (_twiceSounds.ContainsKey(soundName))
             {
-                _twiceSounds.Add(soundName, coroutine);
+                MonoSingleton<MyCoroutine>.Ins.StopCoroutine(_twiceSounds[soundName]);
             }
+            _twiceSounds[soundName] = coroutine;
         }
 
         /// <summary>
@@ -714,7 +715,7 @@ namespace Main.JOJO.Scenes
                     umengName = "睡觉场景";
                     break;
                 case "主场景":
-                    umengName = "欢迎页面";
+                    umengName = "欢迎界面";
                     break;
             }
 

@@ -47,7 +47,7 @@ namespace Main.Tests
             {
                 "EventCollect.Sends(JOJO008)", "EventCollect.Append(做饭喂食场景做米糊返回数)",
                 "EventCollect.PagePath(做饭喂食场景, 返回按钮)",
-                "EventCollect.PageEnd(欢迎界面)", "EventCollect.PageBegin(欢迎页面)",
+                "EventCollect.PageEnd(欢迎界面)", "EventCollect.PageBegin(欢迎界面)",
                 "SceneManager.LoadScene(Loading)", "SceneManager.LoadScene(主场景)"
             }, Lines.Skip(1));
 
@@ -55,7 +55,7 @@ namespace Main.Tests
             backButton.Press();
             Assert.Equal(new[]
             {
-                "EventCollect.PageEnd(欢迎页面)", "EventCollect.PageBegin(欢迎页面)",
+                "EventCollect.PageEnd(欢迎界面)", "EventCollect.PageBegin(欢迎界面)",
                 "SceneManager.LoadScene(Loading)", "SceneManager.LoadScene(主场景)"
             }, Lines.Skip(before));
         }
@@ -109,10 +109,13 @@ namespace Main.Tests
             // The timer ticks in whole milliseconds, so it may end a little before the length.
             Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(audio.Length * 0.9));
 
-            int Twice() => Lines.Count(line => line.EndsWith("(twice)"));
+            int Twice() => Lines.Count(line => line.EndsWith("(twice)") || line.EndsWith("(again)"));
             Global.Ins.PlayTwiceSound("twice", 0.3f);
+            Global.Ins.PlayTwiceSound("again", 0.3f);
+            Global.Ins.PlayTwiceSound("again", 0.3f);
             WaitUntil(() => Twice() >= 5);
             Global.Ins.StopTwiceSound("twice");
+            Global.Ins.StopTwiceSound("again");
             await Task.Delay(500);
             var stopped = Twice();
             await Task.Delay(1000);
