@@ -45,7 +45,7 @@ namespace Main.JOJO.Scenes
         private string[] _startSceneAniName = new string[]{"期待","咳嗽","期待"};
         private string[] _startSceneVoices = new string[] {"vYX1901001", "vYX1901002", "vYX1901005"};
 
-        private string[] _sleepSceneVoiceCntents = new string[]
+        private string[] _sleepSceneVoiceContents = new string[]
         {
             "喔~，JOJO睡得真香，谢谢你的帮助，晚安！", "你把JOJO照顾得真不错，谢谢你，明天见！",
             "你真是个小帮手，JOJO照顾得真好，晚安！"
@@ -212,7 +212,7 @@ namespace Main.JOJO.Scenes
 
         public string GetSleepOverContent()
         {
-            return _sleepSceneVoiceCntents[SaveData.StartVoiceContentIndex];
+            return _sleepSceneVoiceContents[SaveData.StartVoiceContentIndex];
         }
 
         /// <summary>
