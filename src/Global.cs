@@ -147,7 +147,6 @@ namespace Main.JOJO.Scenes
             // reads, so a load after Save restores these values.
             if (SaveData != null)
             {
-                JsonMapper.ToJson(SaveData);
                 DataSave.SetValue<string>(DATA_DESC, JsonMapper.ToJson(SaveData));
             }
             else
