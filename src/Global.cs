@@ -163,13 +163,13 @@ namespace Main.JOJO.Scenes
         public FoodType GetFoodType2()
         {
 
-            return (RandomItem(SaveData.StaticFoodTypes2, _foodTypes2));
+            return RandomItem(SaveData.StaticFoodTypes2, _foodTypes2);
             
         }
         
         public ToyType GetToyType()
         {
-            return (RandomItem(SaveData.StaticToyTypes, _toyTypes));
+            return RandomItem(SaveData.StaticToyTypes, _toyTypes);
             
         }
         public string GetNextSceneVoice(string nextSceneName)
@@ -745,7 +745,7 @@ namespace Main.JOJO.Scenes
             float start = 0;
             // Tweens a dummy value from 0 to Length over Length seconds, so complete fires after
             // the clip length rather than on the player's Complete event.
-            DOTween.To(() => start, (x) => start = x, audioPlayer.Length, audioPlayer.Length).OnComplete((() => complete?.Invoke()));
+            DOTween.To(() => start, (x) => start = x, audioPlayer.Length, audioPlayer.Length).OnComplete(() => complete?.Invoke());
         }
 
         public static async void PlayLoopSound(string key)
