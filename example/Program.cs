@@ -1,5 +1,5 @@
 // Does the engine's part for Global: makes the scene objects the code looks up, then plays one day
-// as the game's scenes would and calls each other job once. The stand-ins print what reaches them.
+// as the game's scenes would and calls the rest of Global once. The stand-ins print what reaches them.
 using System;
 using System.Threading.Tasks;
 using Babybus.CodingTools;

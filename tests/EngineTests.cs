@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Main.Tests
 {
-    public class EngineJobsTests : GameTest
+    public class EngineTests : GameTest
     {
         [Fact]
         public void LoadSceneMovesThePageAndLoadsThroughTheLoadingScene()
