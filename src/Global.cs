@@ -468,12 +468,12 @@ namespace Main.JOJO.Scenes
             GameObject profiler = GameObject.Find("[ProfilerManager]");
             if (advertising != null)
             {
-                advertising.gameObject.SetActive(false);
+                advertising.SetActive(false);
             }
 
             if (profiler != null)
             {
-                profiler.gameObject.SetActive(false);
+                profiler.SetActive(false);
             }
             
             

@@ -63,7 +63,6 @@ namespace UnityEngine
 
         public string name;
         public Transform transform { get; } = new Transform();
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
