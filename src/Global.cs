@@ -520,8 +520,7 @@ namespace Main.JOJO.Scenes
             else
             {
                 entity = area.AddEntity("UI切换气泡");
-                var go = ILRSObjectRegistry.GetByID("UI切换气泡");
-                entity.UnityObject = go;
+                entity.UnityObject = ILRSObjectRegistry.GetByID("UI切换气泡");
                 return entity.AddComp<SceneLoad>();
                
             }
@@ -544,8 +543,7 @@ namespace Main.JOJO.Scenes
             else
             {
                 entity = area.AddEntity("UI对话框");
-                var go = ILRSObjectRegistry.GetByID("UI对话框");
-                entity.UnityObject = go;
+                entity.UnityObject = ILRSObjectRegistry.GetByID("UI对话框");
                 return entity.AddComp<DialogBox>();
             }
         }
