@@ -86,22 +86,22 @@ namespace Main.JOJO.Scenes
 
         static string Json()
         {
-            var problemTypes = new List<string>()
+            var blackScreenAnswers = new List<string>()
             {
                 "请先确认游戏是最新版本，然后清空手机上其他软件的进程在试试。若仍然无法解锁，请反馈给我们您的手机型号、系统版本、闪退游戏名称。",
             };
 
-            var problemTypes2 = new List<string>()
+            var noMusicAnswers = new List<string>()
             {
                 "请先确认游戏是最新版本，如果已是最新版本，则麻烦清空下游戏进程，再次打开游戏。"
             };
             var collect = new Dictionary<string, List<string>>
             {
                 {
-                    "游戏黑屏闪退怎么办？", problemTypes
+                    "游戏黑屏闪退怎么办？", blackScreenAnswers
                 },
                 {
-                    "游戏没有背景音乐？",problemTypes2
+                    "游戏没有背景音乐？",noMusicAnswers
                 }
                 
             };
